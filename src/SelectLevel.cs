@@ -19,7 +19,7 @@ public class SelectLevel : MonoBehaviour {
 		passLevel = PlayerPrefs.GetInt("PassLevel", 0);
 		Debug.Log("passScene " + passScene);
 		Debug.Log("passLevel " + passLevel);
-		Debug.Log("currentLevel " + SceneLevel.passLevel);
+		Debug.Log("currentLevel " + SceneLevel.currentLevel);
 	}
 
 	public void OnClickLevel(GameObject go)
@@ -27,7 +27,7 @@ public class SelectLevel : MonoBehaviour {
 		audio.PlayOneShot(click);
 		// The level number is taken from the button name after its first five characters. A name
 		// of five characters or fewer makes Substring or Parse throw.
-		SceneLevel.passLevel = int.Parse(go.name.Substring(5, go.name.Length - 5));
-		if (SceneLevel.passLevel == 1) Application.LoadLevel("Level1");
+		SceneLevel.currentLevel = int.Parse(go.name.Substring(5, go.name.Length - 5));
+		if (SceneLevel.currentLevel == 1) Application.LoadLevel("Level1");
 	}
 }

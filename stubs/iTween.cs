@@ -89,7 +89,7 @@ public class iTween : MonoBehaviour
 		}
 		else
 		{
-			value = from + (to - from) * Ease(t);
+			value = done ? to : from + (to - from) * Ease(t);
 		}
 		if (kind == Kind.move) transform.position = value;
 		else if (kind == Kind.scale) transform.localScale = value;
