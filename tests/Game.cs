@@ -13,6 +13,7 @@ using Xunit;
 public abstract class Game
 {
 	StringWriter output = new StringWriter();
+	int seen;
 
 	protected Game ()
 	{
@@ -23,6 +24,16 @@ public abstract class Game
 	}
 
 	protected string Printed { get { return output.ToString(); } }
+
+	/// <summary>
+	/// What was printed since the last call.
+	/// </summary>
+	protected string Fresh ()
+	{
+		string fresh = Printed.Substring(seen);
+		seen += fresh.Length;
+		return fresh;
+	}
 
 	protected void Start (int passLevel = 0, int hongbao = 0)
 	{
