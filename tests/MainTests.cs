@@ -20,45 +20,27 @@ public class MainTests : Game
 		Assert.False(Get<UIButton>("Level4").enabled);
 	}
 
-	[Fact]
-	public void RedPacketPanelCoversTheMenuOnlyWhileHowToPlayIsAway ()
+	[Theory]
+	[InlineData("Hongbao", "PnlHonbao", "BtnHideHonbao", "Info", "PnlInfo")]
+	[InlineData("Info", "PnlInfo", "BtnHideInfo", "Hongbao", "PnlHonbao")]
+	public void APanelCoversTheMenuOnlyWhileTheOtherIsAway (string open, string panel, string close, string other, string otherPanel)
 	{
 		Start();
-		Run("click Hongbao", "wait 1.5");
-		Assert.Equal(0, X("PnlHonbao"));
+		Run("click " + open, "wait 1.5");
+		Assert.Equal(0, X(panel));
 		Assert.True(Find("BgGrey").activeInHierarchy);
 		Assert.False(Get<UIButton>("Start").enabled);
-		Run("click Start", "click Info", "wait 1.5");
+		Run("click Start", "click " + other, "wait 1.5");
 		Assert.DoesNotContain("scene SelectLevel", Printed);
-		Assert.Equal(5, X("PnlInfo"));
+		Assert.Equal(5, X(otherPanel));
 
-		Run("click BtnHideHonbao");
+		Run("click " + close);
 		Assert.True(Get<UIButton>("Start").enabled);
 		Run("wait 0.9");
 		Assert.True(Find("BgGrey").activeInHierarchy);
 		Run("wait 0.1");
 		Assert.False(Find("BgGrey").activeInHierarchy);
-		Assert.Equal(5, X("PnlHonbao"));
-	}
-
-	[Fact]
-	public void HowToPlayPanelCoversTheMenuOnlyWhileTheRedPacketIsAway ()
-	{
-		Start();
-		Run("click Info", "wait 1.5");
-		Assert.Equal(0, X("PnlInfo"));
-		Assert.True(Find("BgGrey").activeInHierarchy);
-		Assert.False(Get<UIButton>("Start").enabled);
-		Run("click Hongbao", "wait 1.5");
-		Assert.Equal(5, X("PnlHonbao"));
-
-		Run("click BtnHideInfo");
-		Assert.True(Get<UIButton>("Start").enabled);
-		Run("wait 0.9");
-		Assert.True(Find("BgGrey").activeInHierarchy);
-		Run("wait 0.1");
-		Assert.False(Find("BgGrey").activeInHierarchy);
-		Assert.Equal(5, X("PnlInfo"));
+		Assert.Equal(5, X(panel));
 	}
 
 	[Theory]

@@ -69,8 +69,9 @@ public class SelectLevelTests : Game
 	public void HomeGoesToMain ()
 	{
 		Open(0, 1);
+		Fresh();
 		Run("click Home", "wait 0.1");
-		Assert.Contains("scene Main", Printed.Substring(Printed.IndexOf("scene SelectLevel")));
+		Assert.Contains("scene Main", Fresh());
 		Assert.NotNull(Find("MainControl"));
 	}
 
