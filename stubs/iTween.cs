@@ -80,7 +80,11 @@ public class iTween : MonoBehaviour
 		bool done = loopType == LoopType.none && t >= 1;
 		if (done) t = 1;
 		// pingPong goes forth in even spans of time and back in odd ones.
-		if (loopType == LoopType.pingPong && (t %= 2) > 1) t = 2 - t;
+		if (loopType == LoopType.pingPong)
+		{
+			t %= 2;
+			if (t > 1) t = 2 - t;
+		}
 		Vector3 value;
 		if (kind == Kind.shake)
 		{
