@@ -37,12 +37,12 @@ public static class Host
 	{
 		string[] words = line.Trim().Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
 		string argument = words.Length > 1 ? words[1].Trim() : null;
+		GameObject go = argument == null ? null : Find(argument);
 		switch (words.Length == 0 ? "" : words[0])
 		{
 		case "":
 			break;
 		case "click":
-			GameObject go = Find(argument);
 			UIButton button = go == null ? null : go.GetComponent<UIButton>();
 			if (button == null || !go.activeInHierarchy) Console.WriteLine("no button " + argument);
 			else button.Click();
@@ -55,8 +55,8 @@ public static class Host
 			break;
 		case "look":
 			if (argument == null) foreach (GameObject o in PlayerLoop.objects.Where(o => o.activeInHierarchy)) Console.WriteLine(Describe(o));
-			else if (Find(argument) == null) Console.WriteLine("nothing at " + argument);
-			else Look(Find(argument).transform, "");
+			else if (go == null) Console.WriteLine("nothing at " + argument);
+			else Look(go.transform, "");
 			break;
 		case "quit":
 			return false;
@@ -72,7 +72,7 @@ public static class Host
 	/// </summary>
 	public static GameObject Find (string path)
 	{
-		string[] names = (path ?? "").Split('/');
+		string[] names = path.Split('/');
 		return PlayerLoop.objects.FirstOrDefault(o => Matches(o.transform, names, names.Length - 1));
 	}
 
