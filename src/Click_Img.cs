@@ -351,8 +351,10 @@ public class Click_Img : MonoBehaviour {
 		iTween.MoveTo(pnlPass, iTween.Hash("x", 5f, "y", 0f, "z", 0f, "time", 1f, "EaseType", iTween.EaseType.easeInBack, "LoopType", iTween.LoopType.none));
 		// After the increment, (currentLevel - 1) % 9 == 0 means the finished level was the last
 		// of a page of nine, e.g. finishing 9 gives 10 and loads "Scene2"; otherwise the next
-		// level plays in this scene.
-		if ((SceneLevel.currentLevel - 1) % 9 == 0) {					//当w过关之后，会跳到下一个sence，这个时候点击close和restart的目的地分别是当前场景和新的场景
+		// level plays in this scene. Past level 45 goes back to level select, as the next button does.
+		if (SceneLevel.currentLevel > 45) {
+			Application.LoadLevel("SelectLevel");
+		}else if ((SceneLevel.currentLevel - 1) % 9 == 0) {					//当w过关之后，会跳到下一个sence，这个时候点击close和restart的目的地分别是当前场景和新的场景
 			Application.LoadLevel ("Scene" + ((SceneLevel.currentLevel - 1) / 9 + 1));
 		} else {
 			// Slides out the finished level and slides in the new one, since oldLevelNum differs

@@ -55,6 +55,8 @@ public class MainControl : MonoBehaviour {
 		if (pnlInfo.transform.position.x != 0)
 		{
 			bgGrey.SetActive(true);
+			// A close clicked less than a second ago must not hide the backdrop of this panel.
+			CancelInvoke("HideBgGrey");
 			iTween.MoveTo(pnlHonbao, iTween.Hash("x", 0f, "y", 0f, "z", 0f, "time", 1f, "EaseType", iTween.EaseType.easeOutBack, "LoopType", iTween.LoopType.none));
 			// The start button is disabled while a panel covers the menu.
 			UIButton button = start.GetComponent<UIButton>();
@@ -69,6 +71,7 @@ public class MainControl : MonoBehaviour {
 		if (pnlHonbao.transform.position.x != 0)
 		{
 			bgGrey.SetActive(true);
+			CancelInvoke("HideBgGrey");
 			iTween.MoveTo(pnlInfo, iTween.Hash("x", 0f, "y", 0f, "z", 0f, "time", 1f, "EaseType", iTween.EaseType.easeOutBack, "LoopType", iTween.LoopType.none));
 			UIButton button = start.GetComponent<UIButton>();
 			button.enabled = false;

@@ -129,6 +129,7 @@ public class PlayTests : Game
 	[InlineData(9, "BtnPassNext", "Scene2")]
 	[InlineData(9, "BtnPassClose", "Scene2")]
 	[InlineData(45, "BtnPassNext", "SelectLevel")]
+	[InlineData(45, "BtnPassClose", "SelectLevel")]
 	public void PassingTheLastLevelOfASceneLeavesIt (int level, string button, string scene)
 	{
 		Enter(level, level);

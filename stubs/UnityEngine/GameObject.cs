@@ -72,6 +72,11 @@ namespace UnityEngine
 		/// Calls the method of this name, private ones too, after time seconds of frames.
 		/// </summary>
 		public void Invoke (string methodName, float time) { PlayerLoop.Invoke(this, methodName, time); }
+
+		/// <summary>
+		/// Drops the calls of this name that Invoke still holds.
+		/// </summary>
+		public void CancelInvoke (string methodName) { PlayerLoop.CancelInvoke(this, methodName); }
 	}
 
 	/// <summary>

@@ -27,6 +27,11 @@ namespace UnityEngine
 			invokes.Add(Tuple.Create(behaviour, methodName, time + delay));
 		}
 
+		internal static void CancelInvoke (MonoBehaviour behaviour, string methodName)
+		{
+			invokes.RemoveAll(i => i.Item1 == behaviour && i.Item2 == methodName);
+		}
+
 		public static void Frame ()
 		{
 			time += Time.deltaTime;
