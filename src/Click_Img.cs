@@ -85,7 +85,7 @@ public class Click_Img : MonoBehaviour {
 		for(int i = 0; i < clicks.Length; i++){
 			UISprite uiSprite = clicks[i].GetComponent<UISprite>();
 			// Alpha 1 out of 255 makes the reset spots almost invisible again.
-			uiSprite.color = (Color)new Color32(0,0,255,1);
+			uiSprite.color = new Color32(0,0,255,1);
 			UIButton uiButton = clicks[i].GetComponent<UIButton>();
 			uiButton.enabled = true;
 		}
@@ -164,10 +164,10 @@ public class Click_Img : MonoBehaviour {
 		//把已经点击的图片，压入列表
 		lstClick.Add (go);
 		UIButton uibutton = go.GetComponent<UIButton>();
-		uibutton.defaultColor = (Color)new Color32(255,255,255,150);
-		uibutton.pressed = (Color)new Color32(0,0,255,150);
-		uibutton.hover = (Color)new Color32(0,0,255,150);
-		uibutton.disabledColor = (Color)new Color32(0,0,255,150);
+		uibutton.defaultColor = new Color32(255,255,255,150);
+		uibutton.pressed = new Color32(0,0,255,150);
+		uibutton.hover = new Color32(0,0,255,150);
+		uibutton.disabledColor = new Color32(0,0,255,150);
 		//按钮关联，把对应的按钮的颜色也设置为禁用颜色
 		if (go.name.Equals ("Click1")) {
 			SetRelativeSpriteColor("Click6");
@@ -210,10 +210,10 @@ public class Click_Img : MonoBehaviour {
 		for(int i = 0; i < clicks.Length; i++){
 			if(clicks[i].name.Equals(name)){		//找到相关联的按钮
 				UIButton uibutton = clicks[i].GetComponent<UIButton>();
-				uibutton.defaultColor = (Color)new Color32(255,255,255,150);
-				uibutton.pressed = (Color)new Color32(0,0,255,150);
-				uibutton.hover = (Color)new Color32(0,0,255,150);
-				uibutton.disabledColor = (Color)new Color32(0,0,255,150);
+				uibutton.defaultColor = new Color32(255,255,255,150);
+				uibutton.pressed = new Color32(0,0,255,150);
+				uibutton.hover = new Color32(0,0,255,150);
+				uibutton.disabledColor = new Color32(0,0,255,150);
 				uibutton.enabled = false;
 				// The partner enters lstClick too, so the hint never picks a spot whose partner
 				// was already found.
