@@ -275,19 +275,19 @@ public class Click_Img : MonoBehaviour {
 		if (star_count >= 5 || isWin)
 			return;
 		for(int i=0; i<clicks.Length; i++){
-			bool isCanClick = false;
-			// isCanClick ends true only if the spot's name appears in lstClick, i.e. it was
+			bool isClicked = false;
+			// isClicked ends true only if the spot's name appears in lstClick, i.e. it was
 			// already found.
 			for(int j=0; j<lstClick.Count; j++){
 				if(clicks[i].name.Equals(lstClick[j].name)){
-					isCanClick = true;
+					isClicked = true;
 					break;
 				}else{
-					isCanClick = false;
+					isClicked = false;
 				}
 			}
 			//找到一个没有点击过的图片
-			if(!isCanClick){
+			if(!isClicked){
 				OnButtonClick(clicks[i]);
 				//hide help button search
 				UIButton search_uibutton = search.GetComponent<UIButton> ();
@@ -385,9 +385,9 @@ public class Click_Img : MonoBehaviour {
 	/// </summary>
 	void SavePassLevelRecord(){
 		SceneLevel.currentLevel++;	//将下一关存储起来
-		int sl = PlayerPrefs.GetInt ("PassLevel",0);
+		int savedLevel = PlayerPrefs.GetInt ("PassLevel",0);
 		// Progress only grows: replaying an old level never lowers the saved PassLevel.
-		if (sl < SceneLevel.currentLevel) {	//比原来的当前关卡级数大
+		if (savedLevel < SceneLevel.currentLevel) {	//比原来的当前关卡级数大
 			PlayerPrefs.SetInt ("PassLevel", SceneLevel.currentLevel);
 			SceneLevel.passLevel = SceneLevel.currentLevel;
 		}
